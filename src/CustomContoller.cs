@@ -186,12 +186,15 @@ public class CustomContoller : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		print("Ads 5 Success ");
 		Time.timeScale = 0f;
+		winDialog.SetActive(true);
 		// currentLevel is zero-based, so +2 names the next level's one-based lock key. Example:
 		// index 0 unlocks "Level2Locked".
 		int levelunlocknumber = GameManager.Instance.currentLevel;
 		print("Next Unlock Level " + (levelunlocknumber + 2));
 		// The unlock runs after the one-second wait; leaving the scene before then skips it.
-		PlayerPreFX.SetBool("Level" + (levelunlocknumber + 2) + "Locked", false);
+		PlayerPrefsX.SetBool("Level" + (levelunlocknumber + 2) + "Locked", false);
+		// Level selection opens its buttons up to UnlockLevel, which a win raises and never lowers.
+		PlayerPrefs.SetInt("UnlockLevel", System.Math.Max(PlayerPrefs.GetInt("UnlockLevel", 1), levelunlocknumber + 2));
 	}
 
 	private IEnumerator LevelFailed()
