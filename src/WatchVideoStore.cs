@@ -142,10 +142,8 @@ public class WatchVideoStore : MonoBehaviour
 				erroPanel.SetActive(true);
 				break;
 			}
-			ShowRewardedAd();
-			// Here the slot number is set after the ad request, but slots 3 and 4 set it before. A
-			// callback that fires synchronously would see the old value for slots 1 and 2.
 			GlobalConstant.watchVideo = 1;
+			ShowRewardedAd();
 			break;
 		case "watc2":
 			if (Application.internetReachability == NetworkReachability.NotReachable)
@@ -153,8 +151,8 @@ public class WatchVideoStore : MonoBehaviour
 				erroPanel.SetActive(true);
 				break;
 			}
-			ShowRewardedAd();
 			GlobalConstant.watchVideo = 2;
+			ShowRewardedAd();
 			break;
 		case "watc3":
 			if (Application.internetReachability == NetworkReachability.NotReachable)
