@@ -12,6 +12,7 @@ public class Data : MonoBehaviour
 
     public static void CoinsAddition(int coins)
     {
+        GameData.Instance.SetCoins(GameData.Instance.GetCoins() + coins);
         Debug.Log(coins + " Coins Added");
 
     }
