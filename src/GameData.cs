@@ -24,8 +24,7 @@ public class GameData : MonoBehaviour
 
 	public int GetCoins ()
 	{
-		// Stored under "coins", which is a different key from the "coincollected" reward written
-		// by IncentiveRate.
+		// Stored under "coins"; the shop, the video store, purchases and the rating reward share it.
 		int score = PlayerPrefs.GetInt ("coins", 0);	
 		return score;
 	}

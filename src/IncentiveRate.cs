@@ -22,7 +22,7 @@ public class IncentiveRate : MonoBehaviour {
 		PlayerPrefs.SetInt ("AlreadyRated", 1);
 		PlayerPrefs.Save ();
 
-		PlayerPrefs.SetInt ("coincollected", PlayerPrefs.GetInt ("coincollected") + 1000);
+		GameData.Instance.SetCoins (GameData.Instance.GetCoins () + 1000);
 		PlayerPrefs.Save ();
 		this.gameObject.SetActive (false);
 
