@@ -62,9 +62,6 @@ public class Store : MonoBehaviour
 
 	private void Start()
 	{
-		// Runs on every Start, so the saved coin balance is overwritten with 100000 each time this
-		// screen loads, and purchases made earlier do not reduce it for good.
-		GameData.Instance.SetCoins(100000);
 		index = GameData.Instance.GetCurrentGunIndex();
 		// Name and sprite start at entry 0 even when the saved gun index differs; Update corrects
 		// the name on the next frame.
