@@ -30,9 +30,10 @@ public class LevelSelectionController : MonoBehaviour {
 
 	public void levelBtnClick (int levelnum)
 	{
-		missionObjective.SetActive (true);
-		// The level number is used as a direct index into MissionObjective.missionObjective.
+		// The level number is used as a direct index into MissionObjective.missionObjective, which
+		// reads it when the panel is shown.
 		GlobalConstant.currentLevel = levelnum;	
+		missionObjective.SetActive (true);
 	}
 	public void BtnBack ()
 	{
