@@ -30,8 +30,7 @@ public class LevelSelectionController : MonoBehaviour {
 
 	public void levelBtnClick (int levelnum)
 	{
-		// The level number is used as a direct index into MissionObjective.missionObjective, which
-		// reads it when the panel is shown.
+		// The level number is used as a direct index into MissionObjective.missionObjective.
 		GlobalConstant.currentLevel = levelnum;	
 		missionObjective.SetActive (true);
 	}
