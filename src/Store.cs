@@ -63,8 +63,8 @@ public class Store : MonoBehaviour
 	private void Start()
 	{
 		index = GameData.Instance.GetCurrentGunIndex();
-		// Name and sprite start at entry 0 even when the saved gun index differs; Update corrects
-		// the name on the next frame.
+		// Name and sprite start at entry 0; a saved gun that is owned is shown below, and Update
+		// corrects the name on the next frame.
 		item_name.text = ItemName[0];
 		imageDetail.sprite = sprit_Detail[0];
 		GlobalConstant.isbuyItem = false;
@@ -79,6 +79,7 @@ public class Store : MonoBehaviour
 		}
 		else
 		{
+			SelectedGun(index);
 			buyButton.SetActive(false);
 			pricePannel.SetActive(false);
 			selectButton.SetActive(true);

@@ -179,6 +179,20 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
+	public void GunShopOpensOnTheSavedOwnedGun()
+	{
+		GameData.Instance.SetPurchasedItemList(new[] { 0, 1 });
+		GameData.Instance.SetCurrentGunIndex(1);
+		Store store = LayStore();
+		store.sprit_Detail[1] = Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
+		PlayerLoop.Step();
+		Assert.Same(store.sprit_Detail[1], store.imageDetail.sprite);
+		Assert.False(store.Items[0].activeSelf);
+		Assert.True(store.Items[1].activeSelf);
+		Assert.True(store.selectButton.activeSelf);
+	}
+
+	[Fact]
 	public void TooFewCoinsShowsTheErrorPanelAndChangesNothing()
 	{
 		GameData.Instance.SetCoins(999);
