@@ -59,12 +59,12 @@ public class GetSplashLink : MonoBehaviour {
 			if (s.Contains("</string>"))
 			{
 				// The last value also carries the closing tags, so it is cut at the first "</". An
-				// empty last value gives index 0 and is not added.
+				// empty last value gives index 0 and is added empty.
 				if(s.Contains("</dict>")){
 					int index = s.IndexOf("</");
 					string element = s;
 
-					if (index > 0){
+					if (index >= 0){
 						element = s.Substring(0, index);
 						element = element.Trim();
 						ratingChar.Add(element);
@@ -82,7 +82,7 @@ public class GetSplashLink : MonoBehaviour {
 					
 					int index = s.IndexOf("</");
 					string element = s;
-					if (index > 0){
+					if (index >= 0){
 						element = s.Substring(0, index);
 						element = element.Trim();
 						ratingChar.Add(element);
