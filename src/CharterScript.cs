@@ -34,12 +34,12 @@ public class CharterScript : MonoBehaviour
 
 	public void Move()
 	{
-		base.transform.position = Vector3.MoveTowards(base.transform.position, Targets[counter].transform.position, (float)speed * Time.deltaTime);
+		transform.position = Vector3.MoveTowards(transform.position, Targets[counter].transform.position, speed * Time.deltaTime);
 		// Keeping its own y makes the object turn only around the vertical axis.
-		Vector3 position = new Vector3(Targets[counter].transform.position.x, base.transform.position.y, Targets[counter].transform.position.z);
-		base.transform.LookAt(position);
+		Vector3 position = new Vector3(Targets[counter].transform.position.x, transform.position.y, Targets[counter].transform.position.z);
+		transform.LookAt(position);
 		// A 0.1 tolerance is used because floating point may never land exactly on the target.
-		if (Vector3.Distance(Targets[counter].transform.position, base.transform.position) < 0.1f && !isComplete)
+		if (Vector3.Distance(Targets[counter].transform.position, transform.position) < 0.1f && !isComplete)
 		{
 			if (counter == Targets.Length - 1)
 			{
@@ -50,7 +50,7 @@ public class CharterScript : MonoBehaviour
 				counter++;
 			}
 		}
-		else if (isComplete && Vector3.Distance(Targets[counter].transform.position, base.transform.position) < 0.1f)
+		else if (isComplete && Vector3.Distance(Targets[counter].transform.position, transform.position) < 0.1f)
 		{
 			isComplete = false;
 			counter = 0;

@@ -47,7 +47,7 @@ public class CustomContoller : MonoBehaviour
 	{
 		PersistentSingleton<SoundManager>.Instance.stopMusic();
 		Time.timeScale = 1f;
-		if ((bool)GameObject.Find("MainMusic"))
+		if (GameObject.Find("MainMusic"))
 		{
 			// Removes the menu music object so it does not play over the level.
 			Object.Destroy(GameObject.Find("MainMusic"));
@@ -155,9 +155,9 @@ public class CustomContoller : MonoBehaviour
 	public void moveToNextLevel()
 	{
 		Time.timeScale = 1f;
-		int @int = PlayerPrefs.GetInt("currentLevel");
+		int currentLevel = PlayerPrefs.GetInt("currentLevel");
 		// Levels 10, 20 and 30 go to mission selection; all others go to the selection scene.
-		if (@int == 10 || @int == 20 || @int == 30)
+		if (currentLevel == 10 || currentLevel == 20 || currentLevel == 30)
 		{
 			Application.LoadLevel("MissionSelection");
 		}
