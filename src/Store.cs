@@ -72,8 +72,7 @@ public class Store : MonoBehaviour
 		totalCoins.text = GameData.Instance.GetCoins() + string.Empty;
 		purchasedItemList = GameData.Instance.GetPurchaseItemList();
 		// If the saved gun is not owned, SelectedGun(0) moves the view back to the first gun.
-		int num = Array.IndexOf(purchasedItemList, index);
-		if (num == -1)
+		if (Array.IndexOf(purchasedItemList, index) == -1)
 		{
 			SelectedGun(0);
 		}
@@ -108,8 +107,7 @@ public class Store : MonoBehaviour
 		}
 		Items[index].SetActive(true);
 		purchasedItemList = GameData.Instance.GetPurchaseItemList();
-		int num = Array.IndexOf(purchasedItemList, index);
-		if (num == -1)
+		if (Array.IndexOf(purchasedItemList, index) == -1)
 		{
 			buyButton.SetActive(true);
 			pricePannel.SetActive(true);
@@ -143,9 +141,7 @@ public class Store : MonoBehaviour
 			errorPannel.SetActive(true);
 			return;
 		}
-		int num = GameData.Instance.GetCoins();
-		num -= price[index];
-		GameData.Instance.SetCoins(num);
+		GameData.Instance.SetCoins(GameData.Instance.GetCoins() - price[index]);
 		buyButton.SetActive(false);
 		pricePannel.SetActive(false);
 		GameData.Instance.SetGuns(index);
@@ -186,8 +182,7 @@ public class Store : MonoBehaviour
 	public void ResetItem()
 	{
 		purchasedItemList = GameData.Instance.GetPurchaseItemList();
-		int num = Array.IndexOf(purchasedItemList, index);
-		if (num == -1)
+		if (Array.IndexOf(purchasedItemList, index) == -1)
 		{
 			SelectedGun(0);
 		}

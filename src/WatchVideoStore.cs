@@ -67,17 +67,13 @@ public class WatchVideoStore : MonoBehaviour
 
 	public void Watch1Success()
 	{
-		int num = GameData.Instance.GetWatchVideo1();
-		num++;
-		GameData.Instance.SetWatchVideo1(num);
+		GameData.Instance.SetWatchVideo1(GameData.Instance.GetWatchVideo1() + 1);
 		// Pays out only on exact equality. A counter already past its target never pays and is
 		// never reset. Example: target 3 means watches 1 and 2 show progress, and the third adds
 		// reward[0] and shows 0.
 		if (GameData.Instance.GetWatchVideo1() == numberOfvideo[0])
 		{
-			int num2 = GameData.Instance.GetCoins();
-			num2 += reward[0];
-			GameData.Instance.SetCoins(num2);
+			GameData.Instance.SetCoins(GameData.Instance.GetCoins() + reward[0]);
 			GameData.Instance.SetWatchVideo1(0);
 		}
 		watchvideoCount[0].text = GameData.Instance.GetWatchVideo1() + string.Empty;
@@ -86,14 +82,10 @@ public class WatchVideoStore : MonoBehaviour
 
 	public void Watch2Success()
 	{
-		int num = GameData.Instance.GetWatchVideo2();
-		num++;
-		GameData.Instance.SetWatchVideo2(num);
+		GameData.Instance.SetWatchVideo2(GameData.Instance.GetWatchVideo2() + 1);
 		if (GameData.Instance.GetWatchVideo2() == numberOfvideo[1])
 		{
-			int num2 = GameData.Instance.GetCoins();
-			num2 += reward[1];
-			GameData.Instance.SetCoins(num2);
+			GameData.Instance.SetCoins(GameData.Instance.GetCoins() + reward[1]);
 			GameData.Instance.SetWatchVideo2(0);
 		}
 		watchvideoCount[1].text = GameData.Instance.GetWatchVideo2() + string.Empty;
@@ -102,14 +94,10 @@ public class WatchVideoStore : MonoBehaviour
 
 	public void Watch3Success()
 	{
-		int num = GameData.Instance.GetWatchVideo3();
-		num++;
-		GameData.Instance.SetWatchVideo3(num);
+		GameData.Instance.SetWatchVideo3(GameData.Instance.GetWatchVideo3() + 1);
 		if (GameData.Instance.GetWatchVideo3() == numberOfvideo[2])
 		{
-			int num2 = GameData.Instance.GetCoins();
-			num2 += reward[2];
-			GameData.Instance.SetCoins(num2);
+			GameData.Instance.SetCoins(GameData.Instance.GetCoins() + reward[2]);
 			GameData.Instance.SetWatchVideo3(0);
 		}
 		watchvideoCount[2].text = GameData.Instance.GetWatchVideo3() + string.Empty;
@@ -118,14 +106,10 @@ public class WatchVideoStore : MonoBehaviour
 
 	public void Watch4Success()
 	{
-		int num = GameData.Instance.GetWatchVideo4();
-		num++;
-		GameData.Instance.SetWatchVideo4(num);
+		GameData.Instance.SetWatchVideo4(GameData.Instance.GetWatchVideo4() + 1);
 		if (GameData.Instance.GetWatchVideo4() == numberOfvideo[3])
 		{
-			int num2 = GameData.Instance.GetCoins();
-			num2 += reward[3];
-			GameData.Instance.SetCoins(num2);
+			GameData.Instance.SetCoins(GameData.Instance.GetCoins() + reward[3]);
 			GameData.Instance.SetWatchVideo4(0);
 		}
 		watchvideoCount[3].text = GameData.Instance.GetWatchVideo4() + string.Empty;
