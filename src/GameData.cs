@@ -25,8 +25,7 @@ public class GameData : MonoBehaviour
 	public int GetCoins ()
 	{
 		// Stored under "coins"; the shop, the video store, purchases and the rating reward share it.
-		int score = PlayerPrefs.GetInt ("coins", 0);	
-		return score;
+		return PlayerPrefs.GetInt ("coins", 0);
 	}
 
 	public void SetCoins (int coins)
@@ -36,13 +35,11 @@ public class GameData : MonoBehaviour
 
 	public int GetPlayer ()
 	{
-		int s = PlayerPrefs.GetInt ("Player", 0);
-		return s;
+		return PlayerPrefs.GetInt ("Player", 0);
 	}
 	public int GetCurrentGunIndex ()
 	{
-		int s = PlayerPrefs.GetInt ("currentGun", 0);
-		return s;
+		return PlayerPrefs.GetInt ("currentGun", 0);
 	}
 	public void SetCurrentGunIndex (int gunIdex)
 	{
@@ -58,9 +55,7 @@ public class GameData : MonoBehaviour
 	public int GetGuns ()
 	{
 		// Returns -1 when nothing is saved, while the other getters default to 0.
-		int v = PlayerPrefs.GetInt ("Guns", -1);
-
-		return v;
+		return PlayerPrefs.GetInt ("Guns", -1);
 	}
 
 	public void SetGuns (int GunIndex)
@@ -85,8 +80,7 @@ public class GameData : MonoBehaviour
 	{
 		// "purchaseItem" is a separate key from the "PurchasedItem" array, and DeleteData does not
 		// clear it.
-		int v = PlayerPrefs.GetInt ("purchaseItem", 0);
-		return v;
+		return PlayerPrefs.GetInt ("purchaseItem", 0);
 	}
 
 	public void SetPurchasedPlayer (int itemId)
@@ -96,8 +90,7 @@ public class GameData : MonoBehaviour
 
 	public int[] GetPurchaseItemList ()
 	{
-		int[] v = PlayerPrefsX.GetIntArray ("PurchasedItem", 0, 1);
-		return v;
+		return PlayerPrefsX.GetIntArray ("PurchasedItem", 0, 1);
 	}
 
 	public void SetPurchasedItemList (int[] items)
@@ -107,8 +100,7 @@ public class GameData : MonoBehaviour
 
 	public int getAmmo ()
 	{
-		int a = PlayerPrefs.GetInt ("Ammo", 0);
-		return a;
+		return PlayerPrefs.GetInt ("Ammo", 0);
 	}
 
 	public void SetAmmo (int ammo)
@@ -118,23 +110,19 @@ public class GameData : MonoBehaviour
 
 	public int GetWatchVideo1 ()
 	{
-		int val = PlayerPrefs.GetInt("GetWatchVideo1", 0);
-		return val;
+		return PlayerPrefs.GetInt("GetWatchVideo1", 0);
 	}
 	public int GetWatchVideo2 ()
 	{
-		int val = PlayerPrefs.GetInt("GetWatchVideo2", 0);
-		return val;
+		return PlayerPrefs.GetInt("GetWatchVideo2", 0);
 	}
 	public int GetWatchVideo3 ()
 	{
-		int val = PlayerPrefs.GetInt("GetWatchVideo3", 0);
-		return val;
+		return PlayerPrefs.GetInt("GetWatchVideo3", 0);
 	}
 	public int GetWatchVideo4 ()
 	{
-		int val = PlayerPrefs.GetInt("GetWatchVideo4", 0);
-		return val;
+		return PlayerPrefs.GetInt("GetWatchVideo4", 0);
 	}
 	public void SetWatchVideo1 (int value)
 	{
@@ -155,8 +143,7 @@ public class GameData : MonoBehaviour
 	public int GetFirestTimeRun ()
 	{
 		// The key is "isFirstTimeRun". Renaming it would lose the saved state.
-		int val = PlayerPrefs.GetInt("isFirstTimeRun", 0);
-		return val;
+		return PlayerPrefs.GetInt("isFirstTimeRun", 0);
 	}
 	public void SetFirstTimeRun (int value)
 	{
@@ -166,8 +153,7 @@ public class GameData : MonoBehaviour
 	public int GetToutial()
 	{
 		// Stored under "Toturial" exactly. Renaming the key would reset saved progress.
-		int val = PlayerPrefs.GetInt("Toturial", 0);
-		return val;
+		return PlayerPrefs.GetInt("Toturial", 0);
 	}
 	public void SetToutial(int num)
 	{
@@ -176,8 +162,7 @@ public class GameData : MonoBehaviour
 
 	public int GetGraphicLevel()
 	{
-		int val = PlayerPrefs.GetInt("GraphicSetting", 0);
-		return val;
+		return PlayerPrefs.GetInt("GraphicSetting", 0);
 	}
 	public void SetGraphicLevel(int num)
 	{
