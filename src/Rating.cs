@@ -33,7 +33,7 @@ public class Rating : MonoBehaviour {
 	Dictionary<string,string> manipulateXMLString(string xmlFile)
 	{
 		List<string> ratingKeys = new List<string>();
-		List<string> ratingChar = new List<string>();
+		List<string> ratingValues = new List<string>();
 		Dictionary<string, string> ratingDict = new Dictionary<string, string>();
 
 		string elementKey = string.Empty;
@@ -59,13 +59,13 @@ public class Rating : MonoBehaviour {
 					if (index >= 0){
 						element = s.Substring(0, index);
 						element = element.Trim();
-						ratingChar.Add(element);
+						ratingValues.Add(element);
 					}
 				}
 				else {
 					elementValue = s.Replace("</string>", string.Empty);
 					elementValue = elementValue.Trim();
-					ratingChar.Add(elementValue);
+					ratingValues.Add(elementValue);
 				}
 			}
 			else if (s.Contains("</integer>"))
@@ -77,20 +77,20 @@ public class Rating : MonoBehaviour {
 					if (index >= 0){
 						element = s.Substring(0, index);
 						element = element.Trim();
-						ratingChar.Add(element);
+						ratingValues.Add(element);
 					}
 				}
 				else{
 					elementValue = s.Replace("</integer>", string.Empty);
 					elementValue = elementValue.Trim();
-					ratingChar.Add(elementValue);
+					ratingValues.Add(elementValue);
 				}
 			}
 		}
 		// Pairing is by position only. Fewer values than keys throws, and a repeated key throws on
 		// Add.
 		for (int i = 0; i < ratingKeys.Count; i++) {
-			ratingDict.Add(ratingKeys[i], ratingChar[i]);
+			ratingDict.Add(ratingKeys[i], ratingValues[i]);
 		}
 													
 		return ratingDict;
