@@ -25,11 +25,11 @@ public class GetSplashLink : MonoBehaviour {
 
 			// The response must contain CanshowCustomPopup plus Game1Url to Game7Url and Image1Url
 			// to Image7Url. A missing key throws and skips the remaining writes.
-			PlayerPrefs.SetString("CanshowCustomPopup", ratingDictionary["CanshowCustomPopup"].ToString());
+			PlayerPrefs.SetString("CanshowCustomPopup", ratingDictionary["CanshowCustomPopup"]);
 			for (int i = 1; i <= 7; i++) 
 			{
-				PlayerPrefs.SetString ("Game" + i + "Url", ratingDictionary ["Game" + i + "Url"].ToString());
-				PlayerPrefs.SetString ("Image" + i + "Url", ratingDictionary ["Image" + i + "Url"].ToString());
+				PlayerPrefs.SetString ("Game" + i + "Url", ratingDictionary ["Game" + i + "Url"]);
+				PlayerPrefs.SetString ("Image" + i + "Url", ratingDictionary ["Image" + i + "Url"]);
 			}
 		}
 	}

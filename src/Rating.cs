@@ -23,7 +23,7 @@ public class Rating : MonoBehaviour {
 		{
 			ratingDictionary = manipulateXMLString (www.text);
 			// The response must contain a CanRate key, or the lookup throws.
-			PlayerPrefs.SetString("CanRate", ratingDictionary["CanRate"].ToString());
+			PlayerPrefs.SetString("CanRate", ratingDictionary["CanRate"]);
 		}
 	}
 	/// <summary>
